@@ -1,3 +1,8 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+
 namespace StoreUrlBuilder
 {
     public static class MarketPlaceHelper
@@ -6,11 +11,13 @@ namespace StoreUrlBuilder
 
         static MarketPlaceHelper()
         {
+            XDocument manifest = XDocument.Load(Path.Combine(AppContext.BaseDirectory, "WMAppManifest.xml"));
+            ProductID = manifest.Descendants().First(e => e.Name.LocalName == "App").Attribute("ProductID").Value;
         }
 
         public static string GetDeepLink()
         {
-            return "";
+            return "http://windowsphone.com/s?appId=" + ProductID.Trim('{', '}');
         }
 
         /// <summary>

@@ -78,10 +78,10 @@ public class AspectRatioCorrector : MonoBehaviour
 			bool largerThanOriginal = false;
 
 			if(guiText.GetScreenRect().height / Screen.height > originalFontRectRatio){
-				fontDir = 1;
+				fontDir = -1;
 			}
 			else{
-				fontDir = -1;
+				fontDir = 1;
 			}
 
 			// Steps the font size by one until the text height, rounded to four decimals, reaches
@@ -95,10 +95,10 @@ public class AspectRatioCorrector : MonoBehaviour
 				else{
 					if(fontDir < 0){
 						if(Mathf.Round((hitboxR.height / Screen.height) * 10000) <= Mathf.Round(originalFontRectRatio * 10000)){
-							largerThanOriginal = false;
+							largerThanOriginal = true;
 						}
 						else{
-							largerThanOriginal = true;
+							largerThanOriginal = false;
 						}
 					}
 					else{

@@ -70,9 +70,10 @@ public class DDGameOverMenu : MonoBehaviour {
 		if(!show_global_boards){
 			GUI.Label(new Rect(Screen.width/2-75,40,400,75),"Your HighScores!");
 			int y = 70;
-			// Lists the local keys Score1 through Score10, 20 pixels apart.
+			// Lists each level's best, the keys Level1Score through Level10Score that the levels save,
+			// 20 pixels apart.
 			for(int h=1;h<11;h++){
-				GUI.Label(new Rect(Screen.width/2-15,y,200,30),"" + PlayerPrefs.GetInt("Score" + h));
+				GUI.Label(new Rect(Screen.width/2-15,y,200,30),"" + PlayerPrefs.GetInt("Level" + h + "Score"));
 				y+=20;
 			}
 			

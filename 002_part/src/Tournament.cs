@@ -205,15 +205,16 @@ public class Tournament : MonoBehaviour
 					int nextRound = State.TournamentRound;
 		
 					// The opponent is whichever flag sits next to the player's cell in the row for
-					// this round: cell 1 of row 0, 1 or 2.
+					// this round: cell 1 of row 0, 1 or 2 (flagm28, flagm31, flagm41), read from the
+					// saved bracket's ids.
 					if (nextRound == 0) {
-						Settings.Opponent = GameObject.Find("flagm28").guiTexture.texture.name;
+						Settings.Opponent = State.TournamentFlags[1];
 					}
 					if (nextRound == 1) {
-						Settings.Opponent = GameObject.Find("flagm31").guiTexture.texture.name;
+						Settings.Opponent = State.TournamentFlags[9];
 					}
 					if (nextRound == 2) {
-						Settings.Opponent = GameObject.Find("flagm41").guiTexture.texture.name;
+						Settings.Opponent = State.TournamentFlags[13];
 					}
 					
 					GameObject.Find("VersusText").guiText.enabled = false;
@@ -269,9 +270,9 @@ public class Tournament : MonoBehaviour
 		// second row
 		i = 0;
 		foreach (string flagName1 in flagsRow1) {
-			// On a fresh draw, each higher cell takes one of its two feeder cells at random, so
-			// the whole bracket is presimulated.
-			string c_flags = GameObject.Find(flagsRow0[leadingToRow1[i, Random.Range(0, 2)]]).guiTexture.texture.name;
+			// On a fresh draw, each higher cell takes the id of one of its two feeder cells at
+			// random, so the whole bracket is presimulated.
+			string c_flags = c[leadingToRow1[i, Random.Range(0, 2)]];
 			if (flags != null) {
 				c_flags = flags[flagIdx];
 				
@@ -290,7 +291,7 @@ public class Tournament : MonoBehaviour
 		// third row
 		i = 0;
 		foreach (string flagName2 in flagsRow2) {
-			string c_flags = GameObject.Find(flagsRow1[leadingToRow2[i, Random.Range(0, 2)]]).guiTexture.texture.name;
+			string c_flags = c[flagsRow0.Length + leadingToRow2[i, Random.Range(0, 2)]];
 			if (flags != null) {
 				c_flags = flags[flagIdx];
 				
@@ -310,7 +311,7 @@ public class Tournament : MonoBehaviour
 		// forth row
 		i = 0;
 		foreach (string flagName3 in flagsRow3) {
-			string c_flags = GameObject.Find(flagsRow2[leadingToRow3[i, Random.Range(0, 2)]]).guiTexture.texture.name;
+			string c_flags = c[flagsRow0.Length + flagsRow1.Length + leadingToRow3[i, Random.Range(0, 2)]];
 			if (flags != null) {
 				c_flags = flags[flagIdx];
 				
