@@ -19,7 +19,6 @@ public class Host
 		this.output = output;
 		Engine.Reset();
 		Engine.Log = output.WriteLine;
-		Engine.FrameStep = 1 / 60f;
 		Engine.Scenes.Clear();
 		Engine.Scenes.AddRange(Scenes.Table);
 		Screen.width = 1334;

@@ -244,7 +244,6 @@ namespace UnityEngine
 
 	public class Camera : Behaviour
 	{
-		public bool orthographic = true;
 		public float orthographicSize = 5;
 
 		public static Camera main
@@ -278,21 +277,12 @@ namespace UnityEngine
 	{
 		public bool enabled = true;
 
-		internal virtual Bounds bounds { get { return new Bounds(transform.position, transform.localScale); } }
+		/// <summary>A unit cube at the object's position, scaled with it.</summary>
+		internal Bounds bounds { get { return new Bounds(transform.position, transform.localScale); } }
 	}
 
 	public class BoxCollider : Collider
 	{
-		public Vector3 size = new Vector3(1, 1, 1);
-
-		internal override Bounds bounds
-		{
-			get
-			{
-				Vector3 s = transform.localScale;
-				return new Bounds(transform.position, new Vector3(Math.Abs(size.x * s.x), Math.Abs(size.y * s.y), Math.Abs(size.z * s.z)));
-			}
-		}
 	}
 
 	public class Rigidbody : Component

@@ -21,7 +21,7 @@ namespace UnityEngine
 
 	public enum KeyCode { Escape }
 
-	public enum TouchPhase { Began, Moved, Stationary }
+	public enum TouchPhase { Moved, Stationary }
 
 	public struct Touch
 	{
