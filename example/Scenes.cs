@@ -118,12 +118,12 @@ public static class Scenes
 		return Scene(script.Name.Replace("Script", ""), () =>
 		{
 			GameObject camera = MainCamera();
-			Make("Background Image", typeof(RatioScreen), typeof(CameraMover));
+			GameObject background = Make("Background Image", typeof(RatioScreen), typeof(CameraMover));
 			Make("Pause", typeof(PauseGame));
 			GameObject player = Make("Controllers", typeof(BoxCollider), typeof(PlayerMove), typeof(PlayerHealth)).At(0, -3);
 			player.tag = "Player";
 			player.GetComponent<PlayerMove>().theCamera = camera;
-			GameObject.Find("Background Image").GetComponent<CameraMover>().target = player.transform;
+			background.GetComponent<CameraMover>().target = player.transform;
 			foreach (string tag in tags.Split('|'))
 			{
 				foreach (float x in new[] { -4f, -2f, 2f, 4f })
