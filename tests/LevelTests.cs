@@ -6,10 +6,12 @@ using Xunit;
 public class LevelTests
 {
 	// Screen points of the world points (-2, -3), a lane at the player's height, (-7, -3), left of
-	// the lanes and of the lightning, which drifts only to the right of its lane, and (7.5, -3).
+	// the lanes and of the lightning, which drifts only to the right of its lane, (7.5, -3), and
+	// (-7, 7), above the spawners.
 	private const string IntoLane = "touch 517 150";
 	private const string LeftOfLanes = "touch 142 150";
 	private const string RightOfLanes = "touch 1229.5 150";
+	private const string AboveSpawners = "touch 142 900";
 
 	[Fact]
 	public void LevelSelectShowsSavedStarsAndOpensOnlyUnlockedLevels()
@@ -110,7 +112,7 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void ChessPiecesAreWhiteAbovePlayersXAndBlackBelowIt()
+	public void ChessPiecesAreWhiteAboveThePlayerAndBlackBelowIt()
 	{
 		Session session = new Session("scene 9");
 		session.Seconds(3);
@@ -122,10 +124,23 @@ public class LevelTests
 
 		session.Run(RightOfLanes);
 		session.Seconds(3);
+		Assert.DoesNotContain(session.Screen(), l => l.StartsWith("sprite") && l.Contains(" b_"));
+
+		session.Run(AboveSpawners);
+		session.Seconds(3);
 		screen = session.Screen();
 		Assert.Contains("sprite Bishop(Clone) b_bishop", screen);
 		Assert.Contains("sprite Castle(Clone) b_rook", screen);
 		Assert.Contains("sprite Knight(Clone) b_knight", screen);
+	}
+
+	[Fact]
+	public void WrenchesFallTowardsAPlayerBelowThemWhereverItStands()
+	{
+		Session session = new Session("scene 2", RightOfLanes, "frames 1", "release");
+		session.Seconds(1);
+		float y = float.Parse(session.Run("where Wrench(Clone)")[0].Split(' ')[2]);
+		Assert.InRange(y, -3, 5.9f);
 	}
 
 	[Fact]

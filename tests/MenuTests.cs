@@ -7,8 +7,8 @@ public class MenuTests
 	// Screen points: the difficulties' borders, the flags PL and DE, the back button, Play.
 	private const string Novice = "mouse 613 505", Intermediate = "mouse 613 355", Expert = "mouse 613 205";
 	private const string FlagPL = "mouse 267 450", FlagDE = "mouse 533 450", BackButton = "mouse 66 690", Play = "mouse 1100 205";
-	// Frames that a slide to the next step, and one back, take.
-	private const string SlideOn = "frames 3000", SlideBack = "frames 9800";
+	// Frames that a slide to the next step, or one back, takes.
+	private const string Slide = "frames 80";
 
 	[Fact]
 	public void StartMenuWalksFromADifficultyToTheGameAndBackStepByStep()
@@ -23,22 +23,22 @@ public class MenuTests
 
 		session.Run(Expert, "frames 100");
 		Assert.Contains("text Novice \"TUTORIAL\" 533.6 485 160 40", session.Screen());
-		session.Run(Intermediate, SlideOn);
+		session.Run(Intermediate, Slide);
 		Assert.Equal(1, Settings.Difficulty);
 		screen = session.Screen();
 		Assert.Contains(screen, l => l.StartsWith("text StartLogo \"CHOOSE YOUR COUNTRY!\""));
 		Assert.Contains(screen, l => l.StartsWith("texture FlagPL PL 186.76 390"));
 
-		session.Run(FlagPL, SlideOn);
+		session.Run(FlagPL, Slide);
 		Assert.Equal("PL", Settings.Country);
 		Assert.Contains(session.Screen(), l => l.StartsWith("text StartLogo \"CHOOSE YOUR OPPONENT!\""));
-		session.Run("key Escape", SlideBack);
+		session.Run("key Escape", Slide);
 		Assert.Contains(session.Screen(), l => l.StartsWith("text StartLogo \"CHOOSE YOUR COUNTRY!\""));
-		session.Run(FlagPL, SlideOn);
+		session.Run(FlagPL, Slide);
 		Assert.Equal(new[] { "scene Game is not part of this build" }, session.Run(FlagDE));
 		Assert.Equal("DE", Settings.Opponent);
 
-		session.Run(BackButton, SlideBack, BackButton, SlideBack);
+		session.Run(BackButton, Slide, BackButton, Slide);
 		screen = session.Screen();
 		Assert.DoesNotContain(screen, l => l.StartsWith("texture FlagPL"));
 		Assert.Contains("text Novice \"TUTORIAL\" 533.6 485 160 40", screen);
@@ -56,7 +56,7 @@ public class MenuTests
 		Assert.Contains(screen, l => l.StartsWith("text Intermediate64 \"Unlock for 2500000$\""));
 		Assert.Contains(screen, l => l.StartsWith("text Expert64 \"Unlock for 5000000$\""));
 
-		session.Run(Novice, SlideOn);
+		session.Run(Novice, Slide);
 		Assert.Contains("scene MainMenu", session.Run(FlagPL));
 		Assert.Equal("PL", Settings.Country);
 	}

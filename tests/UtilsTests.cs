@@ -16,6 +16,7 @@ public class UtilsTests
 	public void FlightTimesAndVelocitiesSolveTheSameMotion()
 	{
 		Assert.Equal(1f, Utils.ComputeDuration(2, 1, 2), 4);
+		Assert.Equal(4f, Utils.ComputeDuration(0, 0.5f, 2), 4);
 		Assert.Equal(1f, Utils.ComputeStartVelocity(2, 2, 1), 4);
 		Assert.Equal(new Vector3(3, 4, 1), Utils.ComputeFinalPosition(new Vector3(1, 1, 1), new Vector3(1, 5, 0), new Vector3(2, -4, 0), 1));
 
@@ -25,7 +26,7 @@ public class UtilsTests
 	}
 
 	[Fact]
-	public void ObjectBoundsHoldEveryRendererAndTheOrigin()
+	public void ObjectBoundsHoldEveryRendererAndNothingElse()
 	{
 		new Host(System.IO.TextWriter.Null);
 		GameObject parent = new GameObject("Table");
@@ -37,7 +38,7 @@ public class UtilsTests
 		child.transform.localPosition = new Vector3(0, 3, 0);
 
 		Bounds bounds = Utils.GetObjectBounds(parent);
-		Assert.Equal(new Vector3(0, -0.5f, -0.5f), bounds.min);
+		Assert.Equal(new Vector3(3.5f, -0.5f, -0.5f), bounds.min);
 		Assert.Equal(new Vector3(4.5f, 3.5f, 0.5f), bounds.max);
 		Assert.Equal(new Vector3(0, 0, 0), Utils.GetObjectBounds(new GameObject("Empty")).size);
 	}

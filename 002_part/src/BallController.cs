@@ -148,9 +148,9 @@ public class BallController : MonoBehaviour
 
 	void FixedUpdate()
 	{
-		// Applies the custom acceleration as a velocity change every physics step, so ax, ay and
-		// az are per-step values.
-		myRigidbody.AddForce(new Vector3(this.ax, this.ay, this.az), ForceMode.VelocityChange);
+		// Applies the custom acceleration every physics step, scaled by the step's length, so ax, ay
+		// and az are per-second values.
+		myRigidbody.AddForce(new Vector3(this.ax, this.ay, this.az), ForceMode.Acceleration);
 	}
 	#endregion
 

@@ -15,7 +15,7 @@ public class ChessSprites : MonoBehaviour {
 		if(GameObject.FindGameObjectWithTag("Player") != null){
 			GameObject player = GameObject.FindGameObjectWithTag("Player");
 	
-			if(this.gameObject.transform.position.y < player.gameObject.transform.position.x){
+			if(this.gameObject.transform.position.y < player.gameObject.transform.position.y){
 				// Names must match the spawned prefab clones, so renaming a prefab stops its
 				// sprite swap.
 				if(this.gameObject.name == "Bishop(Clone)"){
@@ -28,7 +28,7 @@ public class ChessSprites : MonoBehaviour {
 					this.gameObject.GetComponent<SpriteRenderer>().sprite = b_knight;
 				}
 			}
-			else if(this.gameObject.transform.position.y > player.gameObject.transform.position.x){
+			else if(this.gameObject.transform.position.y > player.gameObject.transform.position.y){
 				if(this.gameObject.name == "Bishop(Clone)"){
 					this.gameObject.GetComponent<SpriteRenderer>().sprite = w_bishop;
 				}

@@ -30,15 +30,15 @@ static class GUIResizer
 			else
 			{
 				wScale = screenWidth;
-				hScale = screenWidth * fDesignRatio;
+				hScale = screenWidth / fDesignRatio;
 			}
 
 			// Scales against a 1280x720 reference, not the 1334x750 design size used elsewhere.
 			float fScaleW = wScale / 1280;
 			float fScaleH = hScale / 720;
 
-			float fOffsetX = (Screen.width - (fScaleW * wScale)) / 2;
-			float fOffsetY = (Screen.height - (fScaleH * hScale)) / 2;
+			float fOffsetX = (Screen.width - (fScaleW * 1280)) / 2;
+			float fOffsetY = (Screen.height - (fScaleH * 720)) / 2;
 
 			matrix = Matrix4x4.TRS(new Vector3(fOffsetX, fOffsetY, 1), Quaternion.identity, new Vector3(fScaleW, fScaleH, 1));
 

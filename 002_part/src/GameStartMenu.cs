@@ -300,9 +300,9 @@ public class GameStartMenu : MonoBehaviour
 		var selectorPosition = selector.transform.position;
 		var selectorPositionX = selectorPosition.x;
 
-		// A direction of 1 slides left until x passes -350, and -1 slides right until x passes
-		// 1160, at 0.12 per step.
-		while ((direction == 1 && selectorPositionX > -350) || (direction == -1 && selectorPositionX < 1160))
+		// A direction of 1 slides left until x passes -3.2, and -1 slides right until x passes
+		// 3.2, at 0.12 per step.
+		while ((direction == 1 && selectorPositionX > -3.2f) || (direction == -1 && selectorPositionX < 3.2f))
 		{
 			selectorPositionX -= 0.12f * direction;
 			selectorPosition.x = selectorPositionX;

@@ -21,9 +21,9 @@ public class ShurikanUpMovement : MonoBehaviour {
 		
 		// If the two compared values are equal, neither flag is set and the shuriken stays put
 		// until it expires.
-		if (this.gameObject.transform.position.y < targ.gameObject.transform.position.x){
+		if (this.gameObject.transform.position.y < targ.gameObject.transform.position.y){
 			move_up = true;
-		} else if (this.gameObject.transform.position.y > targ.gameObject.transform.position.x) {
+		} else if (this.gameObject.transform.position.y > targ.gameObject.transform.position.y) {
 			move_down = true;
 		}
 		

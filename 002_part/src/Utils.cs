@@ -3,9 +3,9 @@ using UnityEngine;
 public static class Utils {
     public static Bounds GetObjectBounds(GameObject gameObject) {
         Renderer[] renderers = gameObject.GetComponentsInChildren<Renderer>();
-        // Starts from a zero-sized box at the origin, so the result always contains the origin.
-        // With no renderers, it returns that empty box.
-        Bounds bounds = new Bounds();
+        // Starts from the first renderer's box. With no renderers, it returns an empty box at the
+        // origin.
+        Bounds bounds = renderers.Length > 0 ? renderers[0].bounds : new Bounds();
 
         foreach (Renderer renderer in renderers) {
             bounds.Encapsulate(renderer.bounds);
@@ -63,8 +63,10 @@ public static class Utils {
 	public static float ComputeQuadratic(float a, float b, float c) {
 		float temp = b * b - 4 * a * c;
 
-		if (temp == 0f) {
-			// The a = 0 case is not handled here and divides by zero.
+		if (a == 0f) {
+			// Without the squared term the equation is linear: b·x + c = 0.
+			return -c / b;
+		} else if (temp == 0f) {
 			return (- b) / (2 * a);
 		} else if (temp > 0) {
 			float x1 = (-b + Mathf.Sqrt (temp)) / (2 * a);
