@@ -260,17 +260,17 @@ public class BallController : MonoBehaviour
 	public void ResetTrail()
 	{
 		var trail = GetComponent<TrailRenderer>();
-		// Setting trail time to zero clears the trail; Unity_RT2 puts the saved time back 0.1s
-		// later.
+		// Setting trail time to zero clears the trail; RestoreTrailTime puts the saved time back
+		// 0.1s later.
 		originalTrailTime = trail.time;
 		trail.time = 0f;
-		Invoke("Unity_RT2", 0.1f);
+		Invoke("RestoreTrailTime", 0.1f);
 	}
 
 	/// <summary>
-	/// Unity_RT2 is called on a delay to set the original timing of the trail renderer
+	/// RestoreTrailTime is called on a delay to set the original timing of the trail renderer
 	/// </summary>
-	void Unity_RT2()
+	void RestoreTrailTime()
 	{
 		GetComponent<TrailRenderer>().time = originalTrailTime;
 	}

@@ -10,12 +10,12 @@ public class DDGameOverMenu : MonoBehaviour {
 	bool sent_score;
 	bool show_global_boards;
 	bool get_global_scores;
-	ServiceAPI sp;  
+	ServiceAPI serviceAPI;  
 	string game_description = "Player's time dodged";
 	string user_name = string.Empty;
 	double game_score;
-	DDGetTopRankCallBack gtrcb = new DDGetTopRankCallBack (); 
-	DDSendingScoreCallBack sscb = new DDSendingScoreCallBack ();
+	DDGetTopRankCallBack getTopRankCallBack = new DDGetTopRankCallBack (); 
+	DDSendingScoreCallBack sendingScoreCallBack = new DDSendingScoreCallBack ();
 	
 	
 	
@@ -35,7 +35,7 @@ public class DDGameOverMenu : MonoBehaviour {
 			App42API.Initialize("<APP42_API_KEY>", "<APP42_SECRET_KEY>");  
 			ScoreBoardService scoreBoardService = App42API.BuildScoreBoardService (); 
 			// Results arrive in the callback's static arrays, which OnGUI reads.
-			scoreBoardService.GetTopRankings(game_name,gtrcb); 
+			scoreBoardService.GetTopRankings(game_name,getTopRankCallBack); 
 			get_global_scores = false;
 		}
 	}
@@ -111,7 +111,7 @@ public class DDGameOverMenu : MonoBehaviour {
 			Debug.Log("sending score");
 			App42API.Initialize("<APP42_API_KEY>", "<APP42_SECRET_KEY>");  
 			ScoreBoardService scoreBoardService = App42API.BuildScoreBoardService ();  
-			scoreBoardService.SaveUserScore(game_name,PlayerPrefs.GetString("userName"),PlayerPrefs.GetInt("currentDDScore"), sscb); 
+			scoreBoardService.SaveUserScore(game_name,PlayerPrefs.GetString("userName"),PlayerPrefs.GetInt("currentDDScore"), sendingScoreCallBack); 
 		}
 	}
 }

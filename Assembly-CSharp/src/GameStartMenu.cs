@@ -349,10 +349,10 @@ public class GameStartMenu : MonoBehaviour
 		// match its final position.
 		if (state == SelectionState.Difficulty)
 		{
-			var textures = difficultySelector.GetComponentsInChildren<Border>();
-			foreach (var texture in textures)
+			var borders = difficultySelector.GetComponentsInChildren<Border>();
+			foreach (var border in borders)
 			{
-				texture.Refresh();
+				border.Refresh();
 			}
 		}
 

@@ -73,7 +73,7 @@ public class Tournament : MonoBehaviour
 			{
 				// A stored bracket is replayed cell by cell, with the cell on the player's path
 				// overwritten by the last winner for the current round.
-				List<string> result = SetFlags(State.TournamentFlags); // we don't need the result here, but call only because of its side-effects
+				SetFlags(State.TournamentFlags); // we don't need the result here, but call only because of its side-effects
 			}
 		}
 
@@ -238,7 +238,7 @@ public class Tournament : MonoBehaviour
 		// The pool excludes the player's country so the player is never drawn twice.
 		var allFlagsExceptMyCountry = (from cell in allCells select GameObject.Find(cell).guiTexture.texture.name).Where(x => x != myCountry).ToList();
 
-		List<string> c = new List<string>();
+		List<string> countries = new List<string>();
 		
 		// first row
 		int i = 0;
@@ -247,43 +247,43 @@ public class Tournament : MonoBehaviour
 		foreach (string flagName0 in flagsRow0) {
 			// Each random pick is removed from the pool afterwards, so the eight first-row
 			// entrants are distinct. The pool must hold at least seven entries.
-			var c_flags = allFlagsExceptMyCountry[Random.Range(0, allFlagsExceptMyCountry.Count)];
+			var country = allFlagsExceptMyCountry[Random.Range(0, allFlagsExceptMyCountry.Count)];
 			if (i == 0) {
-				c_flags = myCountry;
+				country = myCountry;
 			}
 			
 			if (flags != null) {
-				c_flags = flags[flagIdx];
+				country = flags[flagIdx];
 			}
 
-			GameObject.Find(flagName0).guiTexture.texture = Resources.Load<Texture>("flag" + c_flags);
+			GameObject.Find(flagName0).guiTexture.texture = Resources.Load<Texture>("flag" + country);
 			
-			allFlagsExceptMyCountry.Remove(c_flags);
-			c.Add(c_flags);
+			allFlagsExceptMyCountry.Remove(country);
+			countries.Add(country);
 			i++;
 			flagIdx++;
 		}
 		
 		// my country always stays in the first location
-		c[0] = myCountry;
+		countries[0] = myCountry;
 		
 		// second row
 		i = 0;
 		foreach (string flagName1 in flagsRow1) {
 			// On a fresh draw, each higher cell takes the id of one of its two feeder cells at
 			// random, so the whole bracket is presimulated.
-			string c_flags = c[leadingToRow1[i, Random.Range(0, 2)]];
+			string country = countries[leadingToRow1[i, Random.Range(0, 2)]];
 			if (flags != null) {
-				c_flags = flags[flagIdx];
+				country = flags[flagIdx];
 				
 				if (i == 0 && State.TournamentRound == 1) {
-					c_flags = State.LastWinner;
+					country = State.LastWinner;
 				}
 			}
 			
-			GameObject.Find(flagName1).guiTexture.texture = Resources.Load<Texture>("flag" + c_flags);
+			GameObject.Find(flagName1).guiTexture.texture = Resources.Load<Texture>("flag" + country);
 			
-			c.Add(c_flags);
+			countries.Add(country);
 			i++;
 			flagIdx++;
 		}
@@ -291,19 +291,19 @@ public class Tournament : MonoBehaviour
 		// third row
 		i = 0;
 		foreach (string flagName2 in flagsRow2) {
-			string c_flags = c[flagsRow0.Length + leadingToRow2[i, Random.Range(0, 2)]];
+			string country = countries[flagsRow0.Length + leadingToRow2[i, Random.Range(0, 2)]];
 			if (flags != null) {
-				c_flags = flags[flagIdx];
+				country = flags[flagIdx];
 				
 				if (i == 0) {
 					if (State.TournamentRound == 2) {
-						c_flags = State.LastWinner;
+						country = State.LastWinner;
 					}
 				}
 			}
 			
-			GameObject.Find(flagName2).guiTexture.texture = Resources.Load<Texture>("flag" + c_flags);
-			c.Add(c_flags);
+			GameObject.Find(flagName2).guiTexture.texture = Resources.Load<Texture>("flag" + country);
+			countries.Add(country);
 			i++;
 			flagIdx++;
 		}
@@ -311,32 +311,32 @@ public class Tournament : MonoBehaviour
 		// forth row
 		i = 0;
 		foreach (string flagName3 in flagsRow3) {
-			string c_flags = c[flagsRow0.Length + flagsRow1.Length + leadingToRow3[i, Random.Range(0, 2)]];
+			string country = countries[flagsRow0.Length + flagsRow1.Length + leadingToRow3[i, Random.Range(0, 2)]];
 			if (flags != null) {
-				c_flags = flags[flagIdx];
+				country = flags[flagIdx];
 				
 				if (i == 0) {
 					if (State.TournamentRound == 3) {
-						c_flags = State.LastWinner;
+						country = State.LastWinner;
 					}
 				}
 			}
 			
-			GameObject.Find(flagName3).guiTexture.texture = Resources.Load<Texture>("flag" + c_flags);
-			c.Add(c_flags);
+			GameObject.Find(flagName3).guiTexture.texture = Resources.Load<Texture>("flag" + country);
+			countries.Add(country);
 			i++;
 			flagIdx++;
 		}
 		
-		return c;
+		return countries;
 	}
 	
     
     private sealed class DialogCallback : IModalDialogUser {
-        private Tournament dis;
+        private Tournament tournament;
 
-        public DialogCallback(Tournament dis) {
-            this.dis = dis;
+        public DialogCallback(Tournament tournament) {
+            this.tournament = tournament;
         }
 
         public void ModalSelectedButton1(string id) {

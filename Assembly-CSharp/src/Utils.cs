@@ -61,16 +61,16 @@ public static class Utils {
 	}
 
 	public static float ComputeQuadratic(float a, float b, float c) {
-		float temp = b * b - 4 * a * c;
+		float discriminant = b * b - 4 * a * c;
 
 		if (a == 0f) {
 			// Without the squared term the equation is linear: b·x + c = 0.
 			return -c / b;
-		} else if (temp == 0f) {
+		} else if (discriminant == 0f) {
 			return (- b) / (2 * a);
-		} else if (temp > 0) {
-			float x1 = (-b + Mathf.Sqrt (temp)) / (2 * a);
-			float x2 = (-b - Mathf.Sqrt (temp)) / (2 * a);
+		} else if (discriminant > 0) {
+			float x1 = (-b + Mathf.Sqrt (discriminant)) / (2 * a);
+			float x2 = (-b - Mathf.Sqrt (discriminant)) / (2 * a);
 			// Returns the larger root, which for a time value is the later crossing.
 			return Mathf.Max (x1, x2);
 		}
