@@ -25,7 +25,7 @@ public class AspectRatioCorrector : MonoBehaviour
 		if (guiText)
 		{
 			// Text height is stored as a fraction of the 750 design height.
-			originalFontRectRatio = guiText.GetScreenRect().height / 750f;
+			originalFontRectRatio = guiText.GetScreenRect().height / DesignHeight;
 		}
 				
 
@@ -50,15 +50,15 @@ public class AspectRatioCorrector : MonoBehaviour
 
 		// Compares height/width with 750/1334; a taller screen keeps full width and fits the
 		// design area inside it.
-		if(screenRatio > 750f / 1334f)
+		if(screenRatio > DesignHeight / DesignWidth)
 		{
 			wScale = screenWidth;
-			hScale = screenWidth * (750f / 1334f);
+			hScale = screenWidth * (DesignHeight / DesignWidth);
 		}
 		else
 		{
 			hScale = screenHeight;
-			wScale = screenHeight / (750f / 1334f);
+			wScale = screenHeight / (DesignHeight / DesignWidth);
 		}
 
 		// Half of the unused space, as a fraction of the screen, centres the design area. Example:

@@ -200,10 +200,6 @@ public class BallController : MonoBehaviour
 		this.followTransform = null;
 		this.netBounceProcessed = false;
 		Vector3 startPos = this.myRigidbody.position;
-		Vector3 targetBallPos = target;
-		targetBallPos.y = 0f;
-		Vector3 initialBallPos = startPos;
-		initialBallPos.y = 0f;
 		// Vertical start speed is chosen so the ball, falling from its lower edge, reaches target
 		// height after flightDuration.
 		float vy = -Utils.ComputeStartVelocity(-gy, this.myRigidbody.position.y - ballRadius - target.y, flightDuration);
@@ -282,14 +278,8 @@ public class BallController : MonoBehaviour
 	/// <param name="time">Time after bounce</param>
 	public Vector3 GetPositionAfterBounce(float time)
 	{
-		var targetPos = this.Target;
-		var targetVel = this.TargetVelocity;
-		var targetAccel = this.TargetAcceleration;
-
 		// Uses the target, velocity and acceleration stored by the last Hit.
-		var pos = Utils.ComputeFinalPosition(targetPos, targetVel, targetAccel, time);
-
-		return pos;
+		return Utils.ComputeFinalPosition(this.Target, this.TargetVelocity, this.TargetAcceleration, time);
 	}
 
 	/// <summary>

@@ -36,9 +36,8 @@ public class Border : MonoBehaviour
 	void Start()
 	{
 		// Helper transform created here is not parented to a camera.
-		var cameraChild = new GameObject();
-		correctedTransform = cameraChild.transform;
-		Camera cam = VectorLine.SetCamera();
+		correctedTransform = new GameObject().transform;
+		VectorLine.SetCamera();
 	}
 
 	void OnEnable()

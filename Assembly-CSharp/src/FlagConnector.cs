@@ -15,7 +15,7 @@ public class FlagConnector : MonoBehaviour
 	void Start()
 	{
 		// Vector camera clears nothing and renders at depth -20, underneath the main camera.
-		var cam = VectorLine.SetCamera(CameraClearFlags.Nothing);
+		VectorLine.SetCamera(CameraClearFlags.Nothing);
 		VectorLine.SetVectorCamDepth(-20);
 
 		var pos1 = this.flag1.transform.position;
@@ -67,8 +67,6 @@ public class FlagConnector : MonoBehaviour
 		float y = tPos.y * Screen.height;
 
 		var pos1 = new Vector3(x, y, 1);
-		var worldPos1 = Camera.main.ScreenToWorldPoint(pos1);
-
-		return worldPos1;
+		return Camera.main.ScreenToWorldPoint(pos1);
 	}
 }

@@ -85,38 +85,33 @@ public class GameStartMenu : MonoBehaviour
 		var moneyToUnlock = State.IsPlayingTournament ? Constants.TournamentMoneyToUnlock : Constants.QuickGameMoneyToUnlock;
 		var moneyPrize = State.IsPlayingTournament ? Constants.TournamentPrizeMoney : Constants.QuickGamePrizeMoney;
 		
-		var prizePartOne = "Unlock for ";
-		var prizePartTwo = "$";
-		var prizeTwoPartOne = "Play for ";
-		var prizeTwoPartTwo = "$";
-		
 		// A locked level shows its unlock price, an open one its prize, for example "Unlock for
 		// 500$" or "Play for 100$".
 		if (isLocked[novice])
 		{
-			GameObject.Find("Novice64").guiText.text = prizePartOne + moneyToUnlock[0] + prizePartTwo;
+			GameObject.Find("Novice64").guiText.text = "Unlock for " + moneyToUnlock[0] + "$";
 		}
 		else
 		{
-			GameObject.Find("Novice64").guiText.text = prizeTwoPartOne + moneyPrize[0] + prizeTwoPartTwo;
+			GameObject.Find("Novice64").guiText.text = "Play for " + moneyPrize[0] + "$";
 		}
 		
 		if (isLocked[intermediate])
 		{
-			GameObject.Find("Intermediate64").guiText.text = prizePartOne + moneyToUnlock[1] + prizePartTwo;
+			GameObject.Find("Intermediate64").guiText.text = "Unlock for " + moneyToUnlock[1] + "$";
 		}
 		else
 		{
-			GameObject.Find("Intermediate64").guiText.text = prizeTwoPartOne + moneyPrize[1] + prizeTwoPartTwo;
+			GameObject.Find("Intermediate64").guiText.text = "Play for " + moneyPrize[1] + "$";
 		}
 		
 		if (isLocked[expert])
 		{
-			GameObject.Find("Expert64").guiText.text = prizePartOne + moneyToUnlock[2] + prizePartTwo;
+			GameObject.Find("Expert64").guiText.text = "Unlock for " + moneyToUnlock[2] + "$";
 		}
 		else
 		{
-			GameObject.Find("Expert64").guiText.text = prizeTwoPartOne + moneyPrize[2] + prizeTwoPartTwo;
+			GameObject.Find("Expert64").guiText.text = "Play for " + moneyPrize[2] + "$";
 		}
 		
 		SetState(SelectionState.Difficulty);

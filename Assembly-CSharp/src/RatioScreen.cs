@@ -7,7 +7,7 @@ public class RatioScreen : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		float ratio = ((float)Screen.width) / ((float)Screen.height);
+		float ratio = (float)Screen.width / Screen.height;
 		Vector3 scale = transform.localScale;
 		// This scales x by the native ratio over the actual one. For example, a 16:9 screen gives
 		// (4/3)/(16/9) = 0.75.
